@@ -139,7 +139,7 @@ namespace Mivanix.Sysctl
 		///	Program name. Specify NULL when getting the buffer length required. 
 		/// </param>
 		/// <returns>Success or Failure</returns>
-		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", SetLastError=true)] 
+		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool SysGetFunctionKeyPrograms(uint FuncKey, char [] lpszAppName);
 		
 		/// <summary>
@@ -152,7 +152,7 @@ namespace Mivanix.Sysctl
 		///	Program name 
 		/// </param>
 		/// <returns>Success or Failure</returns>
-		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", SetLastError=true)] 
+		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool SysSetFunctionKeyPrograms(uint FuncKey, string lpszAppName);
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace Mivanix.Sysctl
 		/// Model name of the Device
 		/// </param>
 		/// <returns>Success or Failure</returns>
-		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetModelName", CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)] 
+		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetModelName", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool GetModelName(
 			char [] ModelName
 			);
@@ -46,7 +46,7 @@ namespace Mivanix.Sysctl
 		///	SerialNumber
 		/// </param>
 		/// <returns>Success or Failure</returns>
-		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetSerialNumber", CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)] 
+		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetSerialNumber", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool GetSerialNumber(
 			char [] pModelName
 			);
@@ -58,7 +58,7 @@ namespace Mivanix.Sysctl
 		///	ConfigNumber
 		/// </param>
 		/// <returns>Success or Failure</returns>
-		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetConfigNumber", CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)] 
+		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetConfigNumber", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool GetConfigNumber(
 			char [] pModelName
 			);
@@ -70,7 +70,7 @@ namespace Mivanix.Sysctl
 		///	LibraryVersion
 		/// </param>
 		/// <returns>Success or Failure</returns>
-		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", SetLastError=true)] 
+		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool SysGetLibraryVersion(
 			char [] LibVersion
 			);
@@ -136,8 +136,8 @@ namespace Mivanix.Sysctl
 			get
 			{
 				char [] strVersion = new char[255];
-				// This is declared without CharSet.Auto, unlike the other three string imports, so
-				// it relies on the default char marshalling for a char array.
+				// This is declared with CharSet.Unicode, like the other three string imports, so the
+				// char array is passed as UTF-16 and the native call's writes come back.
 				SysGetLibraryVersion(strVersion);
 				this.libraryVersion = new string(strVersion).TrimEnd('\0');
 				return this.libraryVersion;
