@@ -117,7 +117,7 @@ namespace Mivanix.Sysctl
 	/// <summary>
 	/// Provides access to the Keyboard
 	/// </summary>
-	public class Keyboard
+	public class Keyboard : IDisposable
 	{
 		/// <summary>
 		/// Handles WM messages
@@ -208,6 +208,14 @@ namespace Mivanix.Sysctl
 		{
 			// Create our WM message window
 			InputModeMsgWnd = new InputModeMessageWindow(new InputModeChangedCallback(InputModeChanged));
+		}
+
+		/// <summary>
+		/// Destroys the message window, so the input mode event no longer fires
+		/// </summary>
+		public void Dispose()
+		{
+			InputModeMsgWnd.Dispose();
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the .NET Compact Framework's Microsoft.WindowsCE.Forms (Message and MessageWindow),
 // which exists only on Windows CE. It holds the members that Mivanix.Sysctl and its tests call:
-// windows live in a list in this process, and SendMessage hands a message to their WndProc.
+// windows live in a list in this process until disposed, and SendMessage hands a message to their
+// WndProc.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -54,7 +55,7 @@ namespace Microsoft.WindowsCE.Forms
 	/// <summary>
 	/// A window that only receives messages
 	/// </summary>
-	public class MessageWindow
+	public class MessageWindow : IDisposable
 	{
 		/// <summary>
 		/// Handle that sends a message to every live window
@@ -85,6 +86,17 @@ namespace Microsoft.WindowsCE.Forms
 			lock (windows)
 			{
 				windows.Add(this);
+			}
+		}
+
+		/// <summary>
+		/// Destroys the window: it is taken off the live windows
+		/// </summary>
+		public void Dispose()
+		{
+			lock (windows)
+			{
+				windows.Remove(this);
 			}
 		}
 
