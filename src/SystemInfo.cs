@@ -42,25 +42,25 @@ namespace Mivanix.Sysctl
 		/// <summary>
 		/// Getting System Information Serial Number
 		/// </summary>
-		/// <param name="pModelName">
+		/// <param name="SerialNumber">
 		///	SerialNumber
 		/// </param>
 		/// <returns>Success or Failure</returns>
 		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetSerialNumber", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool GetSerialNumber(
-			char [] pModelName
+			char [] SerialNumber
 			);
 
 		/// <summary>
 		/// Getting System Information Config Number
 		/// </summary>
-		/// <param name="pModelName">
+		/// <param name="ConfigNumber">
 		///	ConfigNumber
 		/// </param>
 		/// <returns>Success or Failure</returns>
 		[System.Runtime.InteropServices.DllImport("SYSCTL.DLL", EntryPoint="SysGetConfigNumber", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)] 
 		private static extern bool GetConfigNumber(
-			char [] pModelName
+			char [] ConfigNumber
 			);
 
 		/// <summary>
