@@ -98,11 +98,10 @@ namespace Mivanix.Sysctl
 		{
 			// Every message reaching this window comes through here. Only WM_INPUTMODE_NOTIFY,
 			// which is WM_APP + 0x67 = 0x8067, triggers the callback.
-			int msgCode = m.Msg;
 
 			// Whoever sends the notification must post it to this window's handle with this exact
 			// message number, or the input-mode event never fires.
-			if( msgCode == WM_INPUTMODE_NOTIFY )
+			if( m.Msg == WM_INPUTMODE_NOTIFY )
 			{
 				// Call our callback in the keyboard class
 				callback();
