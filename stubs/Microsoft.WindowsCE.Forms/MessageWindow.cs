@@ -63,7 +63,7 @@ namespace Microsoft.WindowsCE.Forms
 		private static readonly IntPtr HWND_BROADCAST = new IntPtr(0xFFFF);
 
 		/// <summary>
-		/// Every window constructed in this process
+		/// Every window constructed in this process and not yet disposed
 		/// </summary>
 		private static readonly List<MessageWindow> windows = new List<MessageWindow>();
 
